@@ -1,0 +1,44 @@
+using UnityEngine;
+
+/// <summary>
+/// Pulses the shared material's emission between light blue and white.
+/// </summary>
+public class SanjiaoController : MonoBehaviour
+{
+    private Color color1;
+    private Color color2;
+    public Material SanjiaoMaterial;
+
+    private float rt = 0;
+    private bool turn = false;
+    
+    void Start()
+    {
+        color1 = new Color(0.596f, 0.851f, 1f);
+        color2 = new Color(1f, 1f, 1f);
+        SanjiaoMaterial.SetColor("_Emission", color1);
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if(rt <= 0)
+        {
+            turn = false;
+        }else if(rt >= 1)
+        {
+            turn = true;
+        }
+
+        // Brightens over about five seconds and dims over about one.
+        if(turn == false)
+        {
+            rt += 0.2f*Time.deltaTime;
+            SanjiaoMaterial.SetColor("_Emission", Color.Lerp(color1, color2, rt));
+        }else if(turn == true)
+        {
+            rt -= 1f * Time.deltaTime;
+            SanjiaoMaterial.SetColor("_Emission", Color.Lerp(color1, color2, rt));
+        }
+    }
+}
