@@ -142,7 +142,7 @@ public static class Scenes
             GameObject meteObject = new GameObject("Mete" + i) { tag = "Mete" };
             MeteController mete = meteObject.AddComponent<MeteController>();
             meteObject.AddComponent<Rigidbody>();
-            meteObject.AddComponent<SphereCollider>().radius = 5;
+            meteObject.AddComponent<SphereCollider>();
             mete.theTrail = meteObject.AddComponent<TrailRenderer>();
             mete.meteMusic = meteObject.AddComponent<AudioSource>();
             mete.theGameManager = gameManager;
