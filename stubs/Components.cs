@@ -100,8 +100,6 @@ namespace UnityEngine
         public Color GetColor(string name) => colors.TryGetValue(name, out Color value) ? value : new Color(0, 0, 0, 0);
 
         public void SetFloat(string name, float value) => floats[name] = value;
-
-        public float GetFloat(string name) => floats.TryGetValue(name, out float value) ? value : 0;
     }
 
     public class MeshRenderer : Component

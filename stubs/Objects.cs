@@ -153,11 +153,7 @@ namespace UnityEngine
         }
     }
 
-    public class Behaviour : Component
-    {
-    }
-
-    public class MonoBehaviour : Behaviour
+    public class MonoBehaviour : Component
     {
         internal bool started;
 
@@ -188,7 +184,6 @@ namespace UnityEngine
 
     public enum Space
     {
-        World,
         Self
     }
 
@@ -226,10 +221,10 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>Turns about the object's own axes, in degrees.</summary>
         public void Rotate(float xAngle, float yAngle, float zAngle, Space relativeTo = Space.Self)
         {
-            Quaternion turn = Quaternion.Euler(xAngle, yAngle, zAngle);
-            rotation = relativeTo == Space.Self ? rotation * turn : turn * rotation;
+            rotation = rotation * Quaternion.Euler(xAngle, yAngle, zAngle);
         }
 
         public void LookAt(Transform target, Vector3 worldUp)
