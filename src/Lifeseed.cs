@@ -52,6 +52,7 @@ public class Lifeseed : MonoBehaviour
         birthY = Random.Range(thePlayer.transform.position.y - 15, thePlayer.transform.position.y + 15);
         // Keeps rolling until |speedX| is at least 1.5. Integer Random.Range gives -5 to 4, so the
         // result is -5, -4, -3, -2, 2, 3 or 4.
+        speedX = 0;
         while (speedX < 1.5 && speedX > -1.5)
         {
             speedX = Random.Range(-5, 5);
@@ -115,6 +116,7 @@ public class Lifeseed : MonoBehaviour
     {
         if (collision.gameObject.tag == "Player")
         {
+            CancelInvoke();
             Die();
             LifeSeedMusic.Play();
         }

@@ -50,6 +50,7 @@ public class MeteController : MonoBehaviour
         birthY = Random.Range(thePlayer.transform.position.y - 50, thePlayer.transform.position.y + 50);
         // Only rerolls while |speedX| is below 5, so integer speeds come out as -10 to -5 or 5 to
         // 9.
+        speedX = 0;
         while (speedX < 5 && speedX > -5)
         {
             speedX = Random.Range(-10, 10);
@@ -103,6 +104,7 @@ public class MeteController : MonoBehaviour
         if (collision.gameObject.tag == "Player")
         {
             meteMusic.Play();
+            CancelInvoke();
             Die();
             thePlayerManager.quality++;
             thePlayerManager.Bigger();

@@ -145,7 +145,7 @@ public class PlayerManager : MonoBehaviour
         {
             People();
             // Checked before the resource step, so a population that drops to zero this frame is
-            // only cleared next frame.
+            // only cleared next frame; the frame that clears it skips the resource step.
             if (population <= 0)
             {
                 havePeople = false;
@@ -158,7 +158,7 @@ public class PlayerManager : MonoBehaviour
 
             // With no resource the population starves at 1 per second instead of producing
             // science.
-            if (resource <= 0)
+            else if (resource <= 0)
             {
                 resource = 0;
                 population -= 1 * Time.deltaTime;

@@ -163,6 +163,12 @@ namespace UnityEngine
             Engine.Invoke(this, methodName, time);
         }
 
+        /// <summary>Drops every call that Invoke has pending on this component.</summary>
+        public void CancelInvoke()
+        {
+            Engine.CancelInvoke(this);
+        }
+
         internal override Component Copy()
         {
             MonoBehaviour copy = (MonoBehaviour)base.Copy();

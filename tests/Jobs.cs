@@ -93,6 +93,12 @@ public class Jobs : Play
         Assert.Equal(70, planet.resource, 3);
         Run("wait 0.5");
         Assert.True(planet.transform.localScale.x > 1.6f);
+
+        // A meteor that hit and is born again keeps to its new ten seconds.
+        Get<GameManager>().mete1.Birth();
+        Run("wait 10");
+        Assert.True(Get<GameManager>().mete1.gameObject.activeSelf);
+        Assert.Equal(1, Get<GameManager>().meteNumber);
     }
 
     [Fact]
@@ -117,6 +123,13 @@ public class Jobs : Play
         Assert.True(planet.theLandController.haveLand);
         Assert.Equal(1, planet.scienceLevel);
         Assert.Equal("Primitive", Shown("ScienceLevel"));
+
+        // A seed caught while it shrinks is counted once.
+        Run("wait 20.5");
+        Assert.True(seed.gameObject.activeSelf);
+        OnPlanet(seed);
+        Run("wait 1");
+        Assert.Equal(0, Get<GameManager>().lifeSeedNumber);
     }
 
     [Fact]
@@ -150,6 +163,20 @@ public class Jobs : Play
         Assert.InRange(planet.science, 0, 0.02f);
         Assert.Equal("None", Shown("ScienceLevel"));
         Assert.False(Find("SpaceStation").activeSelf);
+
+        // People who starved out come back with the next seed.
+        Lifeseed seed = Get<GameManager>().lifeSeed;
+        planet.temperature = 0;
+        planet.resource = 0;
+        seed.Birth();
+        OnPlanet(seed);
+        Run("wait 0.1");
+        Assert.Equal(0, planet.scienceLevel);
+        planet.resource = 50;
+        seed.Birth();
+        OnPlanet(seed);
+        Run("wait 0.5");
+        Assert.Equal(1, planet.scienceLevel);
     }
 
     [Fact]
