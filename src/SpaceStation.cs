@@ -17,9 +17,9 @@ public class SpaceStation : MonoBehaviour
     public GameObject StationCollisionBoom;
     public bool had = false;
 
-    private float apppearance1 = 1;
-    private float apppearance2 = 1;
-    private float apppearance3 = 1;
+    private float appearance1 = 1;
+    private float appearance2 = 1;
+    private float appearance3 = 1;
 
     private bool boom = false;
 
@@ -29,9 +29,9 @@ public class SpaceStation : MonoBehaviour
         // Starts hidden with all parts fully cut out; boom is true so no explosion plays before
         // the station has appeared.
         gameObject.SetActive(false);
-        stationMaterial1.SetFloat("_Cutout_Value", apppearance1);
-        stationMaterial2.SetFloat("_Cutout_Value", apppearance2);
-        stationMaterial3.SetFloat("_Cutout_Value", apppearance3);
+        stationMaterial1.SetFloat("_Cutout_Value", appearance1);
+        stationMaterial2.SetFloat("_Cutout_Value", appearance2);
+        stationMaterial3.SetFloat("_Cutout_Value", appearance3);
         boom = true;
         die = true;
         had = false;
@@ -45,21 +45,21 @@ public class SpaceStation : MonoBehaviour
 
 
         // Keeps dissolving while part 2 is visible, then hides the object and clears had.
-        if(die == true && apppearance2 < 1)
+        if(die == true && appearance2 < 1)
         {
             Die();
         }
-        else if (die == true && apppearance2 >= 1)
+        else if (die == true && appearance2 >= 1)
         {
             gameObject.SetActive(false);
             had = false;
         }
 
-        if (have ==true && apppearance1 > 0)
+        if (have ==true && appearance1 > 0)
         {
             Haveit();
         }
-        else if(have == true && apppearance1 <= 0)
+        else if(have == true && appearance1 <= 0)
         {
             had = true;
         }
@@ -84,29 +84,29 @@ public class SpaceStation : MonoBehaviour
         }
 
 
-        if (apppearance3 < 1)
+        if (appearance3 < 1)
         {
-            apppearance3 += 0.5f * Time.deltaTime;
-            stationMaterial3.SetFloat("_Cutout_Value", apppearance3);
+            appearance3 += 0.5f * Time.deltaTime;
+            stationMaterial3.SetFloat("_Cutout_Value", appearance3);
         }
         
-        if (apppearance1 < 0.2)
+        if (appearance1 < 0.2)
         {
-            apppearance1 += 1 * Time.deltaTime;
-            stationMaterial1.SetFloat("_Cutout_Value", apppearance1);
+            appearance1 += 1 * Time.deltaTime;
+            stationMaterial1.SetFloat("_Cutout_Value", appearance1);
         }
-        else if (apppearance1 >= 0.2 && apppearance1 < 1)
+        else if (appearance1 >= 0.2 && appearance1 < 1)
         {
-            apppearance1 += 1 * Time.deltaTime;
-            stationMaterial1.SetFloat("_Cutout_Value", apppearance1);
-            apppearance2 += 1 * Time.deltaTime;
-            stationMaterial2.SetFloat("_Cutout_Value", apppearance2);
+            appearance1 += 1 * Time.deltaTime;
+            stationMaterial1.SetFloat("_Cutout_Value", appearance1);
+            appearance2 += 1 * Time.deltaTime;
+            stationMaterial2.SetFloat("_Cutout_Value", appearance2);
 
         }
-        else if (apppearance1 >= 1)
+        else if (appearance1 >= 1)
         {
-            apppearance2 += 1 * Time.deltaTime;
-            stationMaterial2.SetFloat("_Cutout_Value", apppearance2);
+            appearance2 += 1 * Time.deltaTime;
+            stationMaterial2.SetFloat("_Cutout_Value", appearance2);
 
         }
     }
@@ -124,22 +124,22 @@ public class SpaceStation : MonoBehaviour
         die = false;
         boom = false;
 
-        if (apppearance3 > 0)
+        if (appearance3 > 0)
         {
-            apppearance3 -= 0.5f * Time.deltaTime;
-            stationMaterial3.SetFloat("_Cutout_Value", apppearance3);
+            appearance3 -= 0.5f * Time.deltaTime;
+            stationMaterial3.SetFloat("_Cutout_Value", appearance3);
         }
 
-        if (apppearance2 > 0)
+        if (appearance2 > 0)
         {
-            apppearance2 -= 1 * Time.deltaTime;
-            stationMaterial2.SetFloat("_Cutout_Value", apppearance2);
+            appearance2 -= 1 * Time.deltaTime;
+            stationMaterial2.SetFloat("_Cutout_Value", appearance2);
 
         }
-        else if (apppearance2 <= 1)
+        else if (appearance2 <= 1)
         {
-            apppearance1 -= 1 * Time.deltaTime;
-            stationMaterial1.SetFloat("_Cutout_Value", apppearance1);
+            appearance1 -= 1 * Time.deltaTime;
+            stationMaterial1.SetFloat("_Cutout_Value", appearance1);
         }
     }
 
