@@ -33,13 +33,13 @@ public class PlayerManager : MonoBehaviour
     private float theScale = 1.5f;
     private float ringScale = 1f;
     private bool beSun = false;
-    private float collor = 0;
+    private float color = 0;
     private float appearance = 0;
 
     public float science = 0;
     public int scienceLevel = 0;
 
-    private float sc = 0;
+    private float flatness = 0;
     public bool be2d = false;
     private CapsuleCollider theCollider;
 
@@ -83,17 +83,17 @@ public class PlayerManager : MonoBehaviour
             trueScale += 0.3f * Time.deltaTime;
             gameObject.transform.localScale = new Vector3(trueScale, trueScale, trueScale);
         }
-        // Runs only until collor reaches 1, so after about two seconds the emission stays white
+        // Runs only until color reaches 1, so after about two seconds the emission stays white
         // and the rings stop shrinking.
-        if (beSun==true && collor < 1)
+        if (beSun==true && color < 1)
         {
-            collor += 0.5f * Time.deltaTime;
+            color += 0.5f * Time.deltaTime;
             ringScale -= 0.3f * Time.deltaTime;
 
             ring1.transform.localScale = new Vector3(ringScale, ringScale, ringScale);
             ring2.transform.localScale = new Vector3(ringScale, ringScale, ringScale);
             ring3.transform.localScale = new Vector3(ringScale, ringScale, ringScale);
-            starMaterial.SetColor("_Emission", new Color(collor, collor, collor));
+            starMaterial.SetColor("_Emission", new Color(color, color, color));
 
             // While turning into a sun the planet heats by 1500 per second, and the cooling below
             // is skipped because beSun is true.
@@ -212,7 +212,7 @@ public class PlayerManager : MonoBehaviour
             theSpaceStation.die = true;
         }
 
-        if(be2d && sc < 1)
+        if(be2d && flatness < 1)
         {
             Be2D();
         }
@@ -326,26 +326,23 @@ public class PlayerManager : MonoBehaviour
     }
 
     /// <summary>
-    /// sc grows by 0.01 per second, so the flattening lerp is slow and stops once sc reaches 1.
+    /// flatness grows by 0.01 per second, so the flattening lerp is slow and stops once flatness
+    /// reaches 1.
     /// </summary>
     public void Be2D()
     {
         myRigidbody.freezeRotation = true;
-        sc += 0.01f * Time.deltaTime;
-        gameObject.transform.localScale = Vector3.Lerp(gameObject.transform.localScale, new Vector3(0.1f, 20f, 20f), sc);
+        flatness += 0.01f * Time.deltaTime;
+        gameObject.transform.localScale = Vector3.Lerp(gameObject.transform.localScale, new Vector3(0.1f, 20f, 20f), flatness);
 
         theCollider.enabled = false;
     }
-    private void OnCollisionEnter(Collision ctl)
+    private void OnCollisionEnter(Collision collision)
     {
         // Only the first contact point is used for the effect position.
-        ContactPoint contact = ctl.contacts[0];
+        Vector3 pos = collision.contacts[0].point;
 
-        Quaternion qua = Quaternion.FromToRotation(Vector3.up, contact.normal);
-
-        Vector3 pos = contact.point;
-
-        if (ctl.gameObject.tag == "Mete")
+        if (collision.gameObject.tag == "Mete")
         {
             theCamera.IsEnabled = true;
             theCamera.isPlaying = true;
@@ -357,7 +354,7 @@ public class PlayerManager : MonoBehaviour
                 resource += 20;
         }
 
-        if (ctl.gameObject.tag == "LifeSeed")
+        if (collision.gameObject.tag == "LifeSeed")
         {
             theCamera.IsEnabled = true;
             theCamera.isPlaying = true;
@@ -397,7 +394,7 @@ public class PlayerManager : MonoBehaviour
             }
         }
 
-        if(ctl.gameObject.tag=="DeathStar")
+        if(collision.gameObject.tag=="DeathStar")
         {
             theCamera.IsEnabled = true;
             theCamera.isPlaying = true;
