@@ -38,19 +38,15 @@ public class SunController : MonoBehaviour
         float sourceY = (transform.position.y - thePlayerManager.gameObject.transform.position.y) * (transform.position.y - thePlayerManager.gameObject.transform.position.y);
         // Heat falls with planar distance, e.g. hot 100 at distance 10 adds 25 per second; at zero
         // distance the division has no finite value.
-        thePlayerManager.temperature += (15 + (hot) / (float)Math.Sqrt((double)((sourceX + sourceY)))) *Time.deltaTime;
+        thePlayerManager.temperature += (15 + hot / (float)Math.Sqrt(sourceX + sourceY)) *Time.deltaTime;
     }
 
     void OnTriggerStay(Collider other)
     {
         if (other.tag == "Player")
         {
-            Rigidbody rg;
-
-            rg = other.GetComponent<Rigidbody>();
-
             // A negative explosion force pulls toward the sun rather than pushing away.
-            rg.AddExplosionForce(-power, transform.position, radious);
+            other.GetComponent<Rigidbody>().AddExplosionForce(-power, transform.position, radious);
 
             beHot();
 
@@ -58,17 +54,13 @@ public class SunController : MonoBehaviour
         }
     }
 
-    void OnCollisionEnter(Collision ctl)
+    void OnCollisionEnter(Collision collision)
     {
 
-        ContactPoint contact = ctl.contacts[0];
-
-        Quaternion qua = Quaternion.FromToRotation(Vector3.up, contact.normal);
-
-        Vector3 pos = contact.point;
+        Vector3 pos = collision.contacts[0].point;
         Instantiate(boom, pos, gameObject.transform.rotation);
 
-        if (ctl.gameObject.tag == "Player")
+        if (collision.gameObject.tag == "Player")
         {
             theCamera.IsEnabled = true;
             theCamera.isPlaying = true;
