@@ -5,8 +5,8 @@ public class MusicController : MonoBehaviour
     public float stopTime;
     public float startTime;
     public bool isPlaying;
-    float st = 0f;
-    float stat = 0;
+    float fadeOut = 0f;
+    float fadeIn = 0;
     AudioSource theSource;
     // Start is called before the first frame update
     void Start()
@@ -26,22 +26,22 @@ public class MusicController : MonoBehaviour
     /// </summary>
     private void FixedUpdate()
     {
-        if(st > 0)
+        if(fadeOut > 0)
         {
-            st -= 1*Time.deltaTime;
-            // With stopTime 2, one second after Stop gives st 1 and volume 0.5.
-            theSource.volume = Mathf.Lerp(0, 1, st / stopTime);
+            fadeOut -= 1*Time.deltaTime;
+            // With stopTime 2, one second after Stop gives fadeOut 1 and volume 0.5.
+            theSource.volume = Mathf.Lerp(0, 1, fadeOut / stopTime);
         }
-        if(stat > 0)
+        if(fadeIn > 0)
         {
-            stat -= 1 * Time.deltaTime;
-            theSource.volume = Mathf.Lerp(1, 0, stat / startTime);
+            fadeIn -= 1 * Time.deltaTime;
+            theSource.volume = Mathf.Lerp(1, 0, fadeIn / startTime);
         }
     }
 
     public void Stop()
     {
-        st = stopTime;
+        fadeOut = stopTime;
     }
 
     /// <summary>
@@ -51,6 +51,6 @@ public class MusicController : MonoBehaviour
     public void Play()
     {
         theSource.Play();
-        stat = startTime;
+        fadeIn = startTime;
     }
 }
