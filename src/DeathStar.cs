@@ -15,8 +15,7 @@ public class DeathStar : MonoBehaviour
     public bool shoot;
     bool shooting;
     bool shooted;
-    float rt;
-    float po;
+    float glow;
     public GameObject thePlayer;
     public PlayerManager thePlayerManager;
     public GameObject dieParticle;
@@ -25,7 +24,7 @@ public class DeathStar : MonoBehaviour
     Vector3 target;
     Vector2 velocity;
     bool die;
-    float ct = 0;
+    float dissolve = 0;
     Vector3 birthPlace;
     public SphereCollider theCollider;
 
@@ -46,23 +45,23 @@ public class DeathStar : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Dissolve takes about one second: ct rises by 1 per second, driving emission toward red
-        // and the cutout from 0 to 1.
-        if(die && ct < 1)
+        // Dissolving takes about one second: dissolve rises by 1 per second, driving emission toward
+        // red and the cutout from 0 to 1.
+        if(die && dissolve < 1)
         {
-            ct += 1 * Time.deltaTime;
-            deathStarMaterial.SetColor("_Emission", new Color(Mathf.Lerp(deathStarMaterial.color.r,1,ct), 0, 0));
-            deathStarMaterial.SetFloat("_Cutout_Value", Mathf.Lerp(0,1, ct));
-            deathStarMaterial1.SetFloat("_Cutout_Value", Mathf.Lerp(0, 1, ct));
-            deathStarMaterial2.SetFloat("_Cutout_Value", Mathf.Lerp(0, 1, ct));
+            dissolve += 1 * Time.deltaTime;
+            deathStarMaterial.SetColor("_Emission", new Color(Mathf.Lerp(deathStarMaterial.color.r,1,dissolve), 0, 0));
+            deathStarMaterial.SetFloat("_Cutout_Value", Mathf.Lerp(0,1, dissolve));
+            deathStarMaterial1.SetFloat("_Cutout_Value", Mathf.Lerp(0, 1, dissolve));
+            deathStarMaterial2.SetFloat("_Cutout_Value", Mathf.Lerp(0, 1, dissolve));
             theCollider.enabled = false;
         }
         // After dissolving, the star returns to its birth place with materials and collider
         // restored, ready to be hit again.
-        if(die && ct >= 1)
+        if(die && dissolve >= 1)
         {
             gameObject.transform.position = birthPlace;
-            ct = 0;
+            dissolve = 0;
             deathStarMaterial.SetColor("_Emission", new Color(0, 0, 0));
             deathStarMaterial.SetFloat("_Cutout_Value", 0);
             deathStarMaterial1.SetFloat("_Cutout_Value", 0);
@@ -70,7 +69,6 @@ public class DeathStar : MonoBehaviour
             theCollider.enabled = true;
             die = false;
         }
-;
         gameObject.transform.LookAt(thePlayer.transform,Vector3.right);
 
         // Shot cycle: PreShoot sets shooting and fires one second later; emission glows up at 1
@@ -80,17 +78,17 @@ public class DeathStar : MonoBehaviour
         {
             PreShoot();
         }
-        else if(shoot && shooting && rt < 1 && !shooted && !die)
+        else if(shoot && shooting && glow < 1 && !shooted && !die)
         {
-            rt += 1 * Time.deltaTime;
-            deathStarMaterial.SetColor("_Emission", new Color(Mathf.Lerp(0, 1, rt), 0, 0));
+            glow += 1 * Time.deltaTime;
+            deathStarMaterial.SetColor("_Emission", new Color(Mathf.Lerp(0, 1, glow), 0, 0));
         }
-        else if (shoot && shooted && rt > 0 && shooting && !die)
+        else if (shoot && shooted && glow > 0 && shooting && !die)
         {
-            // rt may dip below 0 here; the glow-up branch then restarts from that value on the
+            // glow may dip below 0 here; the glow-up branch then restarts from that value on the
             // next cycle.
-            rt -= 4 * Time.deltaTime;
-            deathStarMaterial.SetColor("_Emission", new Color(Mathf.Lerp(0, 1, rt), 0, 0));
+            glow -= 4 * Time.deltaTime;
+            deathStarMaterial.SetColor("_Emission", new Color(Mathf.Lerp(0, 1, glow), 0, 0));
         }
 
         // Following begins only at scienceLevel 2 or higher; before that the star stays at its
