@@ -9,7 +9,7 @@ public class SanjiaoController : MonoBehaviour
     private Color color2;
     public Material SanjiaoMaterial;
 
-    private float rt = 0;
+    private float glow = 0;
     private bool turn = false;
     
     void Start()
@@ -22,10 +22,10 @@ public class SanjiaoController : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if(rt <= 0)
+        if(glow <= 0)
         {
             turn = false;
-        }else if(rt >= 1)
+        }else if(glow >= 1)
         {
             turn = true;
         }
@@ -33,12 +33,12 @@ public class SanjiaoController : MonoBehaviour
         // Brightens over about five seconds and dims over about one.
         if(turn == false)
         {
-            rt += 0.2f*Time.deltaTime;
-            SanjiaoMaterial.SetColor("_Emission", Color.Lerp(color1, color2, rt));
+            glow += 0.2f*Time.deltaTime;
+            SanjiaoMaterial.SetColor("_Emission", Color.Lerp(color1, color2, glow));
         }else if(turn == true)
         {
-            rt -= 1f * Time.deltaTime;
-            SanjiaoMaterial.SetColor("_Emission", Color.Lerp(color1, color2, rt));
+            glow -= 1f * Time.deltaTime;
+            SanjiaoMaterial.SetColor("_Emission", Color.Lerp(color1, color2, glow));
         }
     }
 }
