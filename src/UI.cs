@@ -49,8 +49,8 @@ public class UI : MonoBehaviour {
 	private float infoAlpha;
 	private float infoAlpha2;
 
-	private int x;
-	private int y;
+	private int shownX;
+	private int shownY;
 
 	private int record1;
 	private int record2;
@@ -199,7 +199,7 @@ public class UI : MonoBehaviour {
 				scienceText.text = "農業文明";
 			}
 			// Reaching level 2 queues the first inforMation2 hint and level 4 the second. They are
-			// shown only once, because y caches the last value.
+			// shown only once, because shownY caches the last value.
 			inforY = 1;
 		} else if (thePlayer.scienceLevel == 3)
 		{
@@ -262,18 +262,18 @@ public class UI : MonoBehaviour {
 			inforMation2.CrossFadeAlpha (infoAlpha2, 0.5f, false);
 		}
 
-		// x and y start at 0, so code 0 never triggers a hint. Setting the same code again does
-		// not show it again.
-		if (inforX != x)
+		// shownX and shownY start at 0, so code 0 never triggers a hint. Setting the same code again
+		// does not show it again.
+		if (inforX != shownX)
 		{
-			x = inforX;
-			InforMation (x);
+			shownX = inforX;
+			InforMation (shownX);
 		}
 
-		if (inforY != y)
+		if (inforY != shownY)
 		{
-			y = inforY;
-			InforMation2 (y);
+			shownY = inforY;
+			InforMation2 (shownY);
 		}
 
 		// Compares the truncated lifetime, so this holds for every fixed step while the lifetime
